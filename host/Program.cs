@@ -106,18 +106,18 @@ public static class Program {
             + RCC_Settings.instance.useSteeringWheelForSteering + " accelerometer=" + RCC_Settings.instance.useAccelerometerForSteering);
     }
 
-    static GameObject Make(string name, bool active = true, string tag = "Untagged", float x = 0, float y = 0, float z = 0) {
+    static GameObject Make(string name, string tag = "Untagged", float x = 0, float y = 0, float z = 0, bool active = true) {
         var o = new GameObject(name) { tag = tag };
         o.transform.position = new Vector3(x, y, z);
         o.SetActive(active);
         return o;
     }
 
-    static T Add<T>(string name, bool active = true) where T : Component, new() => Make(name, active).AddComponent<T>();
+    static T Add<T>(string name) where T : Component, new() => Make(name).AddComponent<T>();
 
     // With a collider, so that contacts reach it.
     static GameObject Solid(string name, string tag = "Untagged", float x = 0, float y = 0, float z = 0, bool active = true) {
-        var o = Make(name, active, tag, x, y, z);
+        var o = Make(name, tag, x, y, z, active);
         o.AddComponent<BoxCollider>();
         return o;
     }
@@ -125,13 +125,13 @@ public static class Program {
     static void BuildMainmenu() {
         var menu = Add<MainmenuScript>("Menu");
         menu.Mainmenu = Make("MainmenuPanel");
-        menu.lvlselection = Make("LevelSelection", false);
-        menu.quit = Make("QuitPanel", false);
-        menu.Seeting = Make("Settings", false);
-        menu.LoadingScreen = Make("Loading", false);
+        menu.lvlselection = Make("LevelSelection", active: false);
+        menu.quit = Make("QuitPanel", active: false);
+        menu.Seeting = Make("Settings", active: false);
+        menu.LoadingScreen = Make("Loading", active: false);
         var sound = Add<SoundScript>("Sound");
         sound.sound_on = Make("SoundOn");
-        sound.sound_off = Make("SoundOff", false);
+        sound.sound_off = Make("SoundOff", active: false);
         var cam = Add<Cameramove>("MenuCam");
         cam.gameObject.AddComponent<Camera>();
         cam.transform.position = new Vector3(0, 2, -8);
@@ -141,15 +141,15 @@ public static class Program {
 
     static void BuildGameplays() {
         // Made first, so that it picks the level's car before the cars' own Start runs.
-        var active = Add<PlayerActiveScript>("PlayerActive");
+        var players = Add<PlayerActiveScript>("PlayerActive");
         var functions = Add<FunctionScript>("Functions");
-        var gameplay = Make("Gameplay", false);
-        var fail = Make("LevelFail", false);
-        var complete = Make("LevelComplete", false);
+        var gameplay = Make("Gameplay", active: false);
+        var fail = Make("LevelFail", active: false);
+        var complete = Make("LevelComplete", active: false);
         functions.gameplay = gameplay;
         functions.lvlfail = fail;
         functions.Startpanel = Make("StartPanel");
-        functions.Pausepanel = Make("PausePanel", false);
+        functions.Pausepanel = Make("PausePanel", active: false);
         functions._ControlSwitch = Add<Button>("ControlSwitch");
         functions._ControlSwitch.gameObject.AddComponent<Image>();
         functions._Steering = new Sprite { name = "Steering" };
@@ -171,24 +171,24 @@ public static class Program {
 
         var mute = Add<mutesounds>("Sound");
         mute.SoundOn = Make("SoundOn");
-        mute.Soundoff = Make("SoundOff", false);
+        mute.Soundoff = Make("SoundOff", active: false);
         Add<RCCResetScene>("Reset");
 
         // Places of one level: stop k at x = 30k, its passenger 3 units on, the end stop at x = 150,
         // the limo passengers by it, 4 units from the target.
         List<GameObject> civil = new(), stop1 = new(), stop2 = new(), stop3 = new(), stop4 = new(), end = new(),
             targets = new(), levels = new(), riders2 = new(), riders3 = new(), riders4 = new();
-        var limoPassengers = Enumerable.Range(1, 4).Select(i => Passenger("LimoPassenger" + i, "Limopassenger", 150 + i, 0, false)).ToList();
+        var limoPassengers = Enumerable.Range(1, 4).Select(i => Passenger("LimoPassenger" + i, "Limopassenger", 150 + i, false)).ToList();
         limoPassengers[0].GetComponent<Animation>().clip = "maleWalk";
         for (int n = 1; n <= 15; n++) {
             stop1.Add(Solid("Stop1-" + n, "Parking", 30));
-            civil.Add(Passenger("Passenger1-" + n, "Civil", 33, 0));
-            if (n >= 3) { stop2.Add(Solid("Stop2-" + n, "Parking2", 60)); riders2.Add(Passenger("Passenger2-" + n, "Civil2", 63, 0)); }
-            if (n >= 4) { stop3.Add(Solid("Stop3-" + n, "Parking3", 90)); riders3.Add(Passenger("Passenger3-" + n, "Civil3", 93, 0)); }
-            if (n >= 11) { stop4.Add(Solid("Stop4-" + n, "Parking4", 120)); riders4.Add(Passenger("Passenger4-" + n, "Civil4", 123, 0)); }
+            civil.Add(Passenger("Passenger1-" + n, "Civil", 33));
+            if (n >= 3) { stop2.Add(Solid("Stop2-" + n, "Parking2", 60)); riders2.Add(Passenger("Passenger2-" + n, "Civil2", 63)); }
+            if (n >= 4) { stop3.Add(Solid("Stop3-" + n, "Parking3", 90)); riders3.Add(Passenger("Passenger3-" + n, "Civil3", 93)); }
+            if (n >= 11) { stop4.Add(Solid("Stop4-" + n, "Parking4", 120)); riders4.Add(Passenger("Passenger4-" + n, "Civil4", 123)); }
             end.Add(Solid("EndStop-" + n, "EndParking", 150));
-            levels.Add(Make("Level-" + n, false));
-            var target = Solid("Target-" + n, "Untagged", 150, 0, 4).AddComponent<TargetObjectScript>();
+            levels.Add(Make("Level-" + n, active: false));
+            var target = Solid("Target-" + n, x: 150, z: 4).AddComponent<TargetObjectScript>();
             target.LvlComplete = complete;
             target.Gameplay = gameplay;
             (target.Limopassenger1, target.Limopassenger2, target.Limopassenger3, target.Limopassenger4) =
@@ -197,13 +197,15 @@ public static class Program {
         }
 
         // Gate point k at z = 40k; its gates 2 units either side of it and 3 units from their targets.
+        // Gates 0 to 3 are the pairs, 4 to 7 their targets.
         var gates = new List<GameObject>[8];
         var gatePoints = new Transform[4];
-        for (int k = 0; k < 4; k++) {
-            gatePoints[k] = Make("GatePoint" + (k + 1), true, "Untagged", 0, 0, 40 * (k + 1)).transform;
-            gates[k] = new List<GameObject> { Solid("Gate" + (k + 1) + "a", k == 0 ? "P1G1" : "Untagged", -2, 0, 40 * (k + 1)), Solid("Gate" + (k + 1) + "b", k == 0 ? "P1G2" : "Untagged", 2, 0, 40 * (k + 1)) };
-            gates[k].ForEach(g => g.AddComponent<Rigidbody>());
-            gates[k + 4] = new List<GameObject> { Make("Gate" + (k + 1) + "aTarget", true, "Untagged", -5, 0, 40 * (k + 1)), Make("Gate" + (k + 1) + "bTarget", true, "Untagged", 5, 0, 40 * (k + 1)) };
+        for (int k = 1; k <= 4; k++) {
+            float z = 40 * k;
+            gatePoints[k - 1] = Make("GatePoint" + k, z: z).transform;
+            gates[k - 1] = new List<GameObject> { Solid("Gate" + k + "a", k == 1 ? "P1G1" : "Untagged", -2, 0, z), Solid("Gate" + k + "b", k == 1 ? "P1G2" : "Untagged", 2, 0, z) };
+            gates[k - 1].ForEach(g => g.AddComponent<Rigidbody>());
+            gates[k + 3] = new List<GameObject> { Make("Gate" + k + "aTarget", x: -5, z: z), Make("Gate" + k + "bTarget", x: 5, z: z) };
         }
         Solid("GateStop").AddComponent<GateScript>().Point1Gates = gates[0];
 
@@ -211,14 +213,14 @@ public static class Program {
         cutIn.gameObject.AddComponent<CamScript>();
         var lerp = Add<lerp_cam>("CamLerp");
         lerp.lerpCam = cutIn;
-        lerp.initialPos = Make("LerpFrom", true, "Untagged", 0, 10, -10).transform;
-        lerp.target = Make("LerpTo", true, "Untagged", 0, 3, -4).transform;
-        lerp.startPos = Make("LerpStart", true, "Untagged", 0, 2, -6).transform;
+        lerp.initialPos = Make("LerpFrom", y: 10, z: -10).transform;
+        lerp.target = Make("LerpTo", y: 3, z: -4).transform;
+        lerp.startPos = Make("LerpStart", y: 2, z: -6).transform;
 
         var coins = Add<Text>("Coins");
         coins.text = "0";
-        Solid("Coin1", "Coin", 0, 0, 10);
-        Solid("Coin2", "Coin", 0, 0, 20);
+        Solid("Coin1", "Coin", z: 10);
+        Solid("Coin2", "Coin", z: 20);
 
         GameObject Car(string name, float x) {
             var car = Solid(name, "Player", x);
@@ -240,27 +242,27 @@ public static class Program {
             (gateKeeper.P1GT, gateKeeper.P2GT, gateKeeper.P3GT, gateKeeper.P4GT) = (gates[4], gates[5], gates[6], gates[7]);
             return car;
         }
-        active.Limo = Car("Limo", 0);
-        active.Hummer = Car("Hummer", 5);
-        active.limo_text = active.Limo;
-        active.Limo.AddComponent<Renderer>();
-        active.LimoCam = Add<RCCHoodCamera>("LimoCam").gameObject;
-        active.HummerCam = Add<RCCWheelCamera>("HummerCam").gameObject;
-        active.LimoCam.AddComponent<Camera>();
-        active.HummerCam.AddComponent<Camera>();
-        active.lvlpos = new[] { Make("LimoStart", true, "Untagged", 0, 0, -20).transform, Make("HummerStart", true, "Untagged", 10, 0, -20).transform };
-        active.LimoTexture = new List<Texture> { new Texture { name = "LimoTexture1" }, new Texture { name = "LimoTexture2" } };
+        players.Limo = Car("Limo", 0);
+        players.Hummer = Car("Hummer", 5);
+        players.limo_text = players.Limo;
+        players.Limo.AddComponent<Renderer>();
+        players.LimoCam = Add<RCCHoodCamera>("LimoCam").gameObject;
+        players.HummerCam = Add<RCCWheelCamera>("HummerCam").gameObject;
+        players.LimoCam.AddComponent<Camera>();
+        players.HummerCam.AddComponent<Camera>();
+        players.lvlpos = new[] { Make("LimoStart", z: -20).transform, Make("HummerStart", x: 10, z: -20).transform };
+        players.LimoTexture = new List<Texture> { new Texture { name = "LimoTexture1" }, new Texture { name = "LimoTexture2" } };
 
-        var water = Solid("Water", "Untagged", -50).AddComponent<WaterScript>();
+        var water = Solid("Water", x: -50).AddComponent<WaterScript>();
         (water.gameplay, water.lvlfail) = (gameplay, fail);
         // The car's bumper meets civilians; a boarding passenger meets the car itself.
         var bumper = Solid("Bumper").AddComponent<CivilCollisionScript>();
         (bumper.Gameplaypanel, bumper.lvlfailpanel) = (gameplay, fail);
-        Solid("Pedestrian", "Civil", 0, 0, 5);
+        Solid("Pedestrian", "Civil", z: 5);
 
         var brakes = Add<RCC_AIBrakeZonesContainer>("BrakeZones");
         for (int i = 1; i <= 2; i++) {
-            var zone = Solid("BrakeZone" + i, "Untagged", 20 * i, 0, 60);
+            var zone = Solid("BrakeZone" + i, x: 20 * i, z: 60);
             zone.AddComponent<RCC_AIBrakeZone>();
             zone.GetComponent<BoxCollider>().size = new Vector3(4 * i, 2, 6 * i);
             brakes.brakeZones.Add(zone.transform);
@@ -268,8 +270,8 @@ public static class Program {
     }
 
     // A waiting passenger: idle until picked up, with an Animation and a collider.
-    static GameObject Passenger(string name, string tag, float x, float z, bool active = true) {
-        var o = Solid(name, tag, x, 0, z, active);
+    static GameObject Passenger(string name, string tag, float x, bool active = true) {
+        var o = Solid(name, tag, x, active: active);
         o.AddComponent<Animation>();
         return o;
     }

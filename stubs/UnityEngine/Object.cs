@@ -4,7 +4,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine {
     public class Object {
@@ -57,8 +56,6 @@ namespace UnityEngine {
             if (!received && options == SendMessageOptions.RequireReceiver)
                 MonoBehaviour.print("SendMessage " + methodName + " has no receiver!");
         }
-
-        public static GameObject Find(string name) => PlayerLoop.objects.FirstOrDefault(o => o.activeSelf && o.name == name);
     }
 
     public class Component : Object {
