@@ -38,9 +38,9 @@ public static class Program {
         if (w.Length == 0) return;
         Action input = (w[0], w.Length) switch {
             ("click", 3) => () => Find(w[1])?.SendMessage(w[2]),
-            ("click", 4) => () => Find(w[1])?.SendMessage(w[2], int.TryParse(w[3], out int n) ? n : (object)Number(w[3])),
+            ("click", 4) when Numbers(w[3..]) => () => Find(w[1])?.SendMessage(w[2], int.TryParse(w[3], out int n) ? n : (object)Number(w[3])),
             ("key", 2) when Enum.TryParse(w[1], out KeyCode key) => () => Input.released.Add(key),
-            ("move", 5) => () => { var o = Find(w[1]); if (o) o.transform.position = new Vector3(Number(w[2]), Number(w[3]), Number(w[4])); },
+            ("move", 5) when Numbers(w[2..]) => () => { var o = Find(w[1]); if (o) o.transform.position = new Vector3(Number(w[2]), Number(w[3]), Number(w[4])); },
             ("trigger", 3) => () => Contact(w[1], w[2], true),
             ("collide", 3) => () => Contact(w[1], w[2], false),
             ("gizmos", 1) => () => { foreach (var o in PlayerLoop.objects.Where(o => o.activeSelf).ToList()) o.SendMessage("OnDrawGizmos", null, SendMessageOptions.DontRequireReceiver); },
@@ -60,6 +60,7 @@ public static class Program {
     }
 
     static float Number(string s) => float.Parse(s, CultureInfo.InvariantCulture);
+    static bool Numbers(string[] s) => s.All(v => float.TryParse(v, CultureInfo.InvariantCulture, out _));
 
     // Any object of the scene by name, shown or hidden.
     static GameObject Find(string name) {
