@@ -103,7 +103,7 @@ namespace UnityEngine {
                 0, 0, 0, 1 };
         }
 
-        public override string ToString() => m == null ? "identity" :
+        public override string ToString() =>
             string.Join("; ", m.Chunk(4).Select(row => string.Join(" ", row.Select(v => v.ToString("F2", CultureInfo.InvariantCulture)))));
     }
 

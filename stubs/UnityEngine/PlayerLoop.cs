@@ -15,6 +15,8 @@ namespace UnityEngine {
         internal static readonly List<Object> doomed = new List<Object>();
 
         public static void Frame(Action input) {
+            // A coroutine started in this frame takes its next step in the next frame.
+            var due = routines.ToList();
             // Start once for each enabled behaviour of an active object, including those that an
             // earlier Start turns on.
             for (bool again = true; again;) {
@@ -27,7 +29,7 @@ namespace UnityEngine {
             input?.Invoke();
             foreach (var b in Behaviours().Where(b => b.started && b.isActiveAndEnabled))
                 Call(b, "Update");
-            foreach (var r in routines.ToList())
+            foreach (var r in due)
                 if (!r.owner || !r.routine.MoveNext()) routines.Remove(r);
             Input.released.Clear();
             foreach (var o in doomed) {
