@@ -26,13 +26,15 @@ public class FunctionScript : MonoBehaviour {
 	public Sprite _Tilt;
 
 	/// <summary>
-	/// Next and checksound reset per scene, but isStaring and isAccelrate keep their last values
-	/// while the button always shows the left/right sprite.
+	/// Next and checksound reset per scene; isStaring, isAccelrate and the button's sprite follow
+	/// the RCC steering input in use, as the menu or the last switch left it.
 	/// </summary>
 	void Start () {
 	    Next=false;
 	    checksound=false;
-		_ControlSwitch.GetComponent<Image> ().sprite = _RightLeft;
+		isAccelrate = RCC_Settings.instance.useAccelerometerForSteering;
+		isStaring = isAccelrate || RCC_Settings.instance.useSteeringWheelForSteering;
+		_ControlSwitch.GetComponent<Image> ().sprite = isAccelrate ? _Tilt : isStaring ? _Steering : _RightLeft;
 	}
 	
 	

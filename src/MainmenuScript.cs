@@ -20,6 +20,9 @@ public class MainmenuScript : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+	// The steering choice starts from the RCC input in use, which outlives scene loads.
+	_issteering = RCC_Settings.instance.useSteeringWheelForSteering;
+	_isaccelerator = RCC_Settings.instance.useAccelerometerForSteering;
 	// Returning via Next skips the main menu and shows level selection.
 	if(FunctionScript.Next==true)
         {

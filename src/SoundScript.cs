@@ -1,15 +1,16 @@
 using UnityEngine;
 
 /// <summary>
-/// Pauses or resumes all audio and swaps the on/off icons to match, starting with "on" shown.
+/// Pauses or resumes all audio and swaps the on/off icons to match, starting with the icon of the
+/// current state, as a pause outlives scene loads.
 /// </summary>
 public class SoundScript : MonoBehaviour {
 	public GameObject sound_on;
 	public GameObject sound_off;
 	// Use this for initialization
 	void Start () {
-		sound_on.SetActive (true);
-		sound_off.SetActive (false);
+		sound_on.SetActive (!AudioListener.pause);
+		sound_off.SetActive (AudioListener.pause);
 	}
 
 	// Update is called once per frame

@@ -35,8 +35,8 @@ public class lerp_cam : MonoBehaviour {
 		while (t < 1.0f) {
 			// With timeScale 1, t reaches 1 after transitionDuration seconds, 3.5 by default.
 			t += Time.deltaTime * (Time.timeScale / transitionDuration);
-			lerpCam.transform.position = Vector3.Lerp (initialPos.position, target.position, t * Time.deltaTime);
-			lerpCam.transform.rotation = Quaternion.Lerp (initialPos.rotation, target.rotation, t * Time.deltaTime);
+			lerpCam.transform.position = Vector3.Lerp (initialPos.position, target.position, t);
+			lerpCam.transform.rotation = Quaternion.Lerp (initialPos.rotation, target.rotation, t);
 			yield return 0; 
 		}
 

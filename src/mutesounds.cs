@@ -13,9 +13,11 @@ public class mutesounds : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		// Every scene load resets the pref to 1.
-		PlayerPrefs.SetInt("sound",1);
-		muted = false;
+		// A mute outlives scene loads: the pref and the icons follow the volume.
+		muted = AudioListener.volume == 0;
+		PlayerPrefs.SetInt("sound",muted ? 0 : 1);
+		SoundOn.SetActive (!muted);
+		Soundoff.SetActive (muted);
 	
 	}
 	public void Sound_On(){

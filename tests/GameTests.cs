@@ -14,6 +14,8 @@ using Xunit;
 public class GameTests {
     public GameTests() {
         Console.SetError(TextWriter.Null);
+        AudioListener.volume = 1;
+        AudioListener.pause = false;
         Program.Begin();
     }
 
@@ -170,7 +172,6 @@ public class GameTests {
     [Fact]
     public void PauseAndResumeLeaveAPlayersMuteAlone() {
         Play(1);
-        AudioListener.pause = false;
         Run("click Sound Sound_On", "click Functions OnPause");
         Assert.False(AudioListener.pause);
         AudioListener.pause = true;
@@ -201,7 +202,7 @@ public class GameTests {
 
     [Fact]
     public void ControlSwitchCyclesLeftRightSteeringTilt() {
-        FunctionScript.isStaring = FunctionScript.isAccelrate = false;
+        Run("click Menu OnTilt");
         Play(1);
         var image = O("ControlSwitch").GetComponent<Image>();
         var s = RCC_Settings.instance;
@@ -325,7 +326,6 @@ public class GameTests {
 
     [Fact]
     public void SoundToggleSwapsIconsAndPref() {
-        AudioListener.pause = false;
         Run("click Sound OnSound");
         Assert.True(AudioListener.pause);
         Assert.True(Shown("SoundOff") && !Shown("SoundOn"));
@@ -334,6 +334,11 @@ public class GameTests {
         Assert.False(AudioListener.pause);
         Assert.True(Shown("SoundOn") && !Shown("SoundOff"));
         Assert.Equal(1, PlayerPrefs.GetInt("sound"));
+        // A pause outlives a return to the menu, and its icon shows.
+        Run("click Sound OnSound");
+        Play(2);
+        Run("click Functions OnHome", "frames 1");
+        Assert.True(Shown("SoundOff") && !Shown("SoundOn"));
     }
 
     [Fact]
@@ -349,6 +354,11 @@ public class GameTests {
         Assert.Equal(1, AudioListener.volume);
         Assert.True(Shown("SoundOn") && !Shown("SoundOff"));
         Assert.Equal(1, PlayerPrefs.GetInt("sound"));
+        // A mute outlives a restart, and unmuting still works.
+        Run("click Sound Sound_On", "click Functions OnRestart", "frames 1");
+        Assert.True(Shown("SoundOff") && !Shown("SoundOn"));
+        Run("click Sound Sound_Off");
+        Assert.Equal(1, AudioListener.volume);
     }
 
     [Fact]
@@ -371,7 +381,9 @@ public class GameTests {
     public void CameraTransitionRunsOnceAndEndsAtStartPos() {
         Play(1);
         lerp_cam.isLerp = true;
-        Run("frames 200");
+        Run("frames 105");
+        Assert.Equal(6.5f, At("CutInCam").y, 0.1f);
+        Run("frames 95");
         Assert.NotEqual(At("LerpStart").y, At("CutInCam").y);
         Run("frames 20");
         Assert.Equal(At("LerpStart").y, At("CutInCam").y);
