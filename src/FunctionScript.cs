@@ -17,8 +17,8 @@ public class FunctionScript : MonoBehaviour {
     /// True only while a pause has muted sound, so only that mute gets undone.
     /// </summary>
     public static bool checksound= false;
-	public static bool isStaring= false;
-	public static bool isAccelrate= false;
+	public static bool isSteering= false;
+	public static bool isAccelerometer= false;
 
 	public Button _ControlSwitch;
 	public Sprite _Steering;
@@ -26,15 +26,15 @@ public class FunctionScript : MonoBehaviour {
 	public Sprite _Tilt;
 
 	/// <summary>
-	/// Next and checksound reset per scene; isStaring, isAccelrate and the button's sprite follow
+	/// Next and checksound reset per scene; isSteering, isAccelerometer and the button's sprite follow
 	/// the RCC steering input in use, as the menu or the last switch left it.
 	/// </summary>
 	void Start () {
 	    Next=false;
 	    checksound=false;
-		isAccelrate = RCC_Settings.instance.useAccelerometerForSteering;
-		isStaring = isAccelrate || RCC_Settings.instance.useSteeringWheelForSteering;
-		_ControlSwitch.GetComponent<Image> ().sprite = isAccelrate ? _Tilt : isStaring ? _Steering : _RightLeft;
+		isAccelerometer = RCC_Settings.instance.useAccelerometerForSteering;
+		isSteering = isAccelerometer || RCC_Settings.instance.useSteeringWheelForSteering;
+		_ControlSwitch.GetComponent<Image> ().sprite = isAccelerometer ? _Tilt : isSteering ? _Steering : _RightLeft;
 	}
 	
 	
@@ -136,26 +136,26 @@ public class FunctionScript : MonoBehaviour {
 	/// </summary>
 	public void controlSwitch()
 	{
-		if(isStaring == false && isAccelrate == false)
+		if(isSteering == false && isAccelerometer == false)
 		{
-			isStaring = true;
+			isSteering = true;
 			// Exactly one RCC steering input is enabled at a time; both false means left/right
 			// buttons.
 			RCC_Settings.instance.useSteeringWheelForSteering = true;
 			RCC_Settings.instance.useAccelerometerForSteering = false;
 			_ControlSwitch.GetComponent<Image> ().sprite = _Steering;
 		}
-		else if(isAccelrate == false && isStaring == true)
+		else if(isAccelerometer == false && isSteering == true)
 		{
-			isAccelrate = true;
+			isAccelerometer = true;
 			RCC_Settings.instance.useAccelerometerForSteering= true;
 			RCC_Settings.instance.useSteeringWheelForSteering = false;
 			_ControlSwitch.GetComponent<Image> ().sprite = _Tilt;
 		}
 		else
 		{
-			isStaring = false;
-			isAccelrate = false;
+			isSteering = false;
+			isAccelerometer = false;
 			RCC_Settings.instance.useSteeringWheelForSteering = false;
 			RCC_Settings.instance.useAccelerometerForSteering = false;
 			_ControlSwitch.GetComponent<Image> ().sprite = _RightLeft;
