@@ -4,11 +4,11 @@ using UnityEngine.SceneManagement;
 
 public class PlayerController : MonoBehaviour {
 
-	bool isCollide = false;
-	bool isCollide2 = false;
-	bool isCollide3 = false;
-	bool isCollide4 = false;
-	bool isCollide5 = false;
+	bool isPassenger1Walking = false;
+	bool isAtEndParking = false;
+	bool isPassenger2Walking = false;
+	bool isPassenger3Walking = false;
+	bool isPassenger4Walking = false;
 
 	public List<GameObject> Civil;
 	public List<GameObject> ParkingS1;
@@ -49,10 +49,10 @@ public class PlayerController : MonoBehaviour {
 
 		speed = 0.06f;
 
-		isCollide = false;
-		isCollide2 = false;
-		isCollide3 = false;
-		isCollide4 = false;
+		isPassenger1Walking = false;
+		isAtEndParking = false;
+		isPassenger2Walking = false;
+		isPassenger3Walking = false;
 
 		Camera.SetActive (false);
 
@@ -156,22 +156,22 @@ public class PlayerController : MonoBehaviour {
 
 		// While the passenger walks, the car's velocity is zeroed every frame so it stays put
 		// until boarding. The passenger moves 0.8 units per second, so 4 units takes 5 seconds.
-		if (isCollide) {			
+		if (isPassenger1Walking) {			
 			Civil [MainmenuScript.Currentlvl - 1].transform.position = Vector3.MoveTowards (Civil [MainmenuScript.Currentlvl - 1].transform.position, Playerobject.transform.position, 0.8f * Time.deltaTime);
 			Player.GetComponent<Rigidbody>().velocity = new Vector3 ( 0, 0, 0);			
 		}
 
-		if (isCollide3) {			
+		if (isPassenger2Walking) {			
 			Parking2Passengers [MainmenuScript.Currentlvl - 3].transform.position = Vector3.MoveTowards (Parking2Passengers [MainmenuScript.Currentlvl - 3].transform.position, Playerobject.transform.position, 0.8f * Time.deltaTime);
 			Player.GetComponent<Rigidbody>().velocity = new Vector3 ( 0, 0, 0);			
 		}
 
-		if (isCollide4) {			
+		if (isPassenger3Walking) {			
 			Parking3Passengers [MainmenuScript.Currentlvl - 4].transform.position = Vector3.MoveTowards (Parking3Passengers [MainmenuScript.Currentlvl - 4].transform.position, Playerobject.transform.position, 0.8f * Time.deltaTime);
 			Player.GetComponent<Rigidbody>().velocity = new Vector3 ( 0, 0, 0);			
 		}
 
-		if (isCollide5) {			
+		if (isPassenger4Walking) {			
 			Parking4Passengers [MainmenuScript.Currentlvl - 11].transform.position = Vector3.MoveTowards (Parking4Passengers [MainmenuScript.Currentlvl - 11].transform.position, Playerobject.transform.position, 0.8f * Time.deltaTime);
 			Player.GetComponent<Rigidbody>().velocity = new Vector3 ( 0, 0, 0); 			
 		}
@@ -179,7 +179,7 @@ public class PlayerController : MonoBehaviour {
 		// At the final stop every passenger who boarded walks to the level's target object.
 		// Passengers who boarded at stop 2 (levels 3 on), stop 3 (level 4 and levels 6 on) and
 		// stop 4 (levels 11 on) follow.
-		if (isCollide2) {
+		if (isAtEndParking) {
 			
 			Limopassengers[0].transform.position = Vector3.MoveTowards (Limopassengers[0].transform.position, TargetObjects[MainmenuScript.Currentlvl - 1].transform.position, 0.8f * Time.deltaTime);
 
@@ -216,7 +216,7 @@ public class PlayerController : MonoBehaviour {
 		if(col.gameObject.tag == "Parking"){
 			
 			print ("Parking 1 Passenger.");
-			isCollide = true;
+			isPassenger1Walking = true;
 			Civil [MainmenuScript.Currentlvl - 1].SetActive (true);			
 			Civil [MainmenuScript.Currentlvl - 1].GetComponent<Animation>().Play("maleWalk");
 			Civil [MainmenuScript.Currentlvl - 1].GetComponent<BoxCollider> ().enabled = true;
@@ -273,7 +273,7 @@ public class PlayerController : MonoBehaviour {
 		if(col.gameObject.tag == "Parking2"){
 			
 			print ("Parking 2 Passenger.");
-			isCollide3 = true;
+			isPassenger2Walking = true;
 			Parking2Passengers [MainmenuScript.Currentlvl - 3].SetActive (true);			
 			Parking2Passengers [MainmenuScript.Currentlvl - 3].GetComponent<Animation>().Play("maleWalk");
 			Parking2Passengers [MainmenuScript.Currentlvl - 3].GetComponent<BoxCollider> ().enabled = true;
@@ -324,7 +324,7 @@ public class PlayerController : MonoBehaviour {
 		if(col.gameObject.tag == "Parking3"){
 			
 			print ("Parking 3 Passenger.");
-			isCollide4 = true;
+			isPassenger3Walking = true;
 			Parking3Passengers [MainmenuScript.Currentlvl - 4].SetActive (true);			
 			Parking3Passengers [MainmenuScript.Currentlvl - 4].GetComponent<Animation>().Play("maleWalk");
 			Parking3Passengers [MainmenuScript.Currentlvl - 4].GetComponent<BoxCollider> ().enabled= true;
@@ -355,7 +355,7 @@ public class PlayerController : MonoBehaviour {
 		if(col.gameObject.tag == "Parking4"){
 			
 			print ("Parking 4 Passenger.");
-			isCollide5 = true;
+			isPassenger4Walking = true;
 			Parking4Passengers [MainmenuScript.Currentlvl - 11].SetActive (true);			
 			Parking4Passengers [MainmenuScript.Currentlvl - 11].GetComponent<Animation>().Play("maleWalk");
 			Parking4Passengers [MainmenuScript.Currentlvl - 11].GetComponent<BoxCollider> ().enabled = true;
@@ -369,9 +369,9 @@ public class PlayerController : MonoBehaviour {
 
 		if(col.gameObject.tag == "EndParking"){
 
-			// isCollide2 is never cleared, so the passengers keep walking and the car stays
+			// isAtEndParking is never cleared, so the passengers keep walking and the car stays
 			// kinematic for the rest of the scene.
-			isCollide2 = true;
+			isAtEndParking = true;
 
 			Camera.SetActive (true);
 
@@ -424,7 +424,7 @@ public class PlayerController : MonoBehaviour {
 	public void OnCollisionEnter(Collision con){
 		if (con.gameObject.tag == "Civil") {
 			print ("Parking 1 Passenger Sit.");
-			isCollide = false;
+			isPassenger1Walking = false;
 			Civil [MainmenuScript.Currentlvl - 1].SetActive (false);
 			// Turning off the stop's collider stops the pickup trigger from firing again and
 			// restarting the walk.
@@ -434,7 +434,7 @@ public class PlayerController : MonoBehaviour {
 
 		if (con.gameObject.tag == "Civil2") {
 			print ("Parking 2 Passenger Sit.");
-			isCollide3 = false;
+			isPassenger2Walking = false;
 			Parking2Passengers[MainmenuScript.Currentlvl - 3].SetActive(false);
 			ParkingS2 [MainmenuScript.Currentlvl - 3].GetComponent<BoxCollider> ().enabled = false;
 			Camera.SetActive (false);
@@ -442,7 +442,7 @@ public class PlayerController : MonoBehaviour {
 
 		if (con.gameObject.tag == "Civil3") {
 			print ("Parking 3 Passenger Sit.");
-			isCollide4 = false;
+			isPassenger3Walking = false;
 			Parking3Passengers[MainmenuScript.Currentlvl - 4].SetActive(false);
 			ParkingS3 [MainmenuScript.Currentlvl - 4].GetComponent<BoxCollider> ().enabled = false;
 			Camera.SetActive (false);
@@ -450,7 +450,7 @@ public class PlayerController : MonoBehaviour {
 
 		if (con.gameObject.tag == "Civil4") {
 			print ("Parking 4 Passenger Sit.");
-			isCollide5 = false;
+			isPassenger4Walking = false;
 			Parking4Passengers [MainmenuScript.Currentlvl - 11].SetActive (false);
 			ParkingS4 [MainmenuScript.Currentlvl - 11].GetComponent<BoxCollider> ().enabled = false;
 			Camera.SetActive (false);
