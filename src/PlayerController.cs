@@ -158,22 +158,22 @@ public class PlayerController : MonoBehaviour {
 		// until boarding. The passenger moves 0.8 units per second, so 4 units takes 5 seconds.
 		if (isPassenger1Walking) {			
 			Civil [MainmenuScript.Currentlvl - 1].transform.position = Vector3.MoveTowards (Civil [MainmenuScript.Currentlvl - 1].transform.position, Playerobject.transform.position, 0.8f * Time.deltaTime);
-			Player.GetComponent<Rigidbody>().velocity = new Vector3 ( 0, 0, 0);			
+			Player.GetComponent<Rigidbody>().velocity = Vector3.zero;			
 		}
 
 		if (isPassenger2Walking) {			
 			Parking2Passengers [MainmenuScript.Currentlvl - 3].transform.position = Vector3.MoveTowards (Parking2Passengers [MainmenuScript.Currentlvl - 3].transform.position, Playerobject.transform.position, 0.8f * Time.deltaTime);
-			Player.GetComponent<Rigidbody>().velocity = new Vector3 ( 0, 0, 0);			
+			Player.GetComponent<Rigidbody>().velocity = Vector3.zero;			
 		}
 
 		if (isPassenger3Walking) {			
 			Parking3Passengers [MainmenuScript.Currentlvl - 4].transform.position = Vector3.MoveTowards (Parking3Passengers [MainmenuScript.Currentlvl - 4].transform.position, Playerobject.transform.position, 0.8f * Time.deltaTime);
-			Player.GetComponent<Rigidbody>().velocity = new Vector3 ( 0, 0, 0);			
+			Player.GetComponent<Rigidbody>().velocity = Vector3.zero;			
 		}
 
 		if (isPassenger4Walking) {			
 			Parking4Passengers [MainmenuScript.Currentlvl - 11].transform.position = Vector3.MoveTowards (Parking4Passengers [MainmenuScript.Currentlvl - 11].transform.position, Playerobject.transform.position, 0.8f * Time.deltaTime);
-			Player.GetComponent<Rigidbody>().velocity = new Vector3 ( 0, 0, 0); 			
+			Player.GetComponent<Rigidbody>().velocity = Vector3.zero; 			
 		}
 
 		// At the final stop every passenger who boarded walks to the level's target object.
