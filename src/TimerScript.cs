@@ -11,8 +11,7 @@ public class TimerScript : MonoBehaviour {
 	public GameObject lvl_completePanel;
 	public Text timer;
 	public static float Count;
-		float Zero;
-		int a;
+		int secondsLeft;
 	public static bool textOk;
 	public bool  isFailed;
 
@@ -20,7 +19,6 @@ public class TimerScript : MonoBehaviour {
 	void Start () {
 		isFailed = false;
 		textOk = false;
-		Zero = 0;
 		// Seconds allowed per level from MainmenuScript.Currentlvl; any level outside 1–14 gets
 		// 210.
 		if(MainmenuScript.Currentlvl == 1)
@@ -107,12 +105,12 @@ public class TimerScript : MonoBehaviour {
 		{
 			Count -= Time.deltaTime;
 			// Whole seconds, truncated: Count 75.8 shows "1:15".
-			a = (int)Count; 
-			timer.text =string.Format("{0}:{1:00}", a/60, a%60);
+			secondsLeft = (int)Count; 
+			timer.text =string.Format("{0}:{1:00}", secondsLeft/60, secondsLeft%60);
 				// This branch runs again on every later frame while textOk stays true.
-				if (a <= 0) 
+				if (secondsLeft <= 0) 
 				{
-					timer.text = Zero.ToString ();
+					timer.text = "0";
 					Time.timeScale = 0.00001f;
 					print("TimeOut.....");
 					Levelfail_panel.SetActive(true);
