@@ -123,11 +123,11 @@ public class MainmenuScript : MonoBehaviour {
        
     }
     /// <summary>
-    /// panelnum is the level number, expected 1 to 15 by PlayerActiveScript.
+    /// level is the level number, from 1 to 15 as PlayerActiveScript expects.
     /// </summary>
-    public void Onlvlslction(int panelnum)
+    public void Onlvlslction(int level)
     {
-        Currentlvl = panelnum;
+        Currentlvl = level;
         LoadingScreen.SetActive(true);
         Application.LoadLevel("Gameplays");
 
