@@ -9,7 +9,7 @@ using Xunit;
 // The engine stand-in keeps static state (scene, time scale, prefs): no test runs beside another.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job of shared/JOBS.md, then the rules they rest on; each through the start's commands
+// A test for each thing the game does, then the rules they rest on; each through the start's commands
 // on the scenes as the start builds them, beginning from a freshly loaded main menu.
 public class GameTests {
     public GameTests() {
